@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks whether a tyre sits inside this corner of the bay; HudCameraScript needs all four corner
+/// flags true at once.
+/// </summary>
+public class BR : MonoBehaviour {
+    public bool br;
+
+    /// <summary>
+    /// Set in Awake, so the last instance to wake is the one read.
+    /// </summary>
+    public static BR instance;
+	// Use this for initialization
+    void Awake()
+    {
+        instance = this;
+    }
+	
+    void OnTriggerStay(Collider other)
+    {
+        if (other.gameObject.tag == "Tyre")
+        {
+            br = true;
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.tag == "Tyre")
+        {
+            br = false;
+        }
+    }
+}
