@@ -149,7 +149,7 @@ public class FinalGameOver : MonoBehaviour
 
     public void rateusnow()
     {
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.renrera.ulimateparkinglegends");
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.ulimateparkinglegends");
         PlayerPrefs.SetInt("RateUs",1);
         dialog.SetActive(false);
     }
