@@ -142,6 +142,8 @@ public class HudCameraScript : MonoBehaviour {
     public void skipLevelyesButton()
     {
         Time.timeScale = 1;
+        PlayerPrefs.SetInt("Earning", 0);
+        PlayerPrefs.SetInt("Time", (int)mytime);
         PlayerPrefs.SetString("GameOver", "LevelSkipped");
         Application.LoadLevel("Game Over");
     }
@@ -159,7 +161,7 @@ public class HudCameraScript : MonoBehaviour {
     {
         parkingpoint = GameObject.FindGameObjectWithTag("parkingarea");
 
-        TimeCalcultion();
+        if (!gameOver) TimeCalcultion();
 
         // All four corners must report a tyre in the same frame for the meter to fill.
         if(BL.instance.bl && BR.instance.br && FL.instance.fl && FR.instance.fr)
@@ -238,6 +240,8 @@ public class HudCameraScript : MonoBehaviour {
         // WaitForSeconds runs on scaled time, so the timescale must be 1 again or the wait after a
         // pause would never end.
         Time.timeScale = 1;
+        // The level timer stops, so time-up can't end the level during the wait.
+        gameOver = true;
 
         Loading.SetActive(true);
 
@@ -266,6 +270,7 @@ public class HudCameraScript : MonoBehaviour {
         playClickSound();
 
         Time.timeScale = 1;
+        gameOver = true;
 
         Loading.SetActive(true);
 

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 public class parkinglogic : MonoBehaviour {
 
     public bool car;
+    bool staying;
 
     public GameObject circleimage;
     public GameObject circleimage1;
@@ -23,12 +24,16 @@ public class parkinglogic : MonoBehaviour {
     {
 	}
     /// <summary>
-    /// OnTriggerStay fires every physics step, so a new stay coroutine starts each step until exit.
+    /// OnTriggerStay fires every physics step; only the first step of a stay starts the stay coroutine.
     /// </summary>
     void OnTriggerStay(Collider other)
     {
         Debug.Log("working");
-        StartCoroutine(stay());
+        if (!staying)
+        {
+            staying = true;
+            StartCoroutine(stay());
+        }
     }
     /// <summary>
     /// Any collider leaving the trigger resets the state and cancels every pending stay and wait.
@@ -36,6 +41,7 @@ public class parkinglogic : MonoBehaviour {
     void OnTriggerExit(Collider other)
     {
         car = false;
+        staying = false;
         circleimage.SetActive(false);
         circleimage1.SetActive(false);
         StopAllCoroutines();

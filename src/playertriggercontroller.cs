@@ -48,8 +48,9 @@ public class playertriggercontroller : MonoBehaviour {
 			Debug.Log ("increased");
 				}
 
-     // An impulse is added every rendered frame, so the total push grows with frame rate.
-     targert.GetComponent<Rigidbody>().AddForce(transform.forward * force,ForceMode.Impulse);
+     // An impulse is added every rendered frame, scaled by the frame's time so that the push per
+     // second is force whatever the frame rate.
+     targert.GetComponent<Rigidbody>().AddForce(transform.forward * force * Time.deltaTime,ForceMode.Impulse);
      print("Adding Force");
      }
 	void switchcamera()

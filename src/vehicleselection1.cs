@@ -190,39 +190,39 @@ public class vehicleselection1 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Checks coins but not ownership. E.g. 1000 coins, Vehicle3Price 600 at index 2 leaves 400 and
-    /// sets "Vehicle3" to 1.
+    /// Buys only an unowned vehicle that the coins cover. E.g. 1000 coins, Vehicle3Price 600 at
+    /// index 2 leaves 400 and sets "Vehicle3" to 1.
     /// </summary>
     void unlockFunction()
     {
-        if ((activeObjectIdx == 1) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle2Price))
+        if ((activeObjectIdx == 1) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle2Price) && (PlayerPrefs.GetInt("Vehicle2") == 0))
         {
             PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle2Price);
             PlayerPrefs.SetInt("Vehicle2", 1);
             buyBtn.SetActive(false);
             isLocked = true;
         }
-        if ((activeObjectIdx == 2) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle3Price))
+        if ((activeObjectIdx == 2) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle3Price) && (PlayerPrefs.GetInt("Vehicle3") == 0))
         {
             PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle3Price);
             PlayerPrefs.SetInt("Vehicle3", 1);
             buyBtn.SetActive(false);
             isLocked = true;
         }
-        if ((activeObjectIdx == 3) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle4Price))
+        if ((activeObjectIdx == 3) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle4Price) && (PlayerPrefs.GetInt("Vehicle4") == 0))
         {
             PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle4Price);
             PlayerPrefs.SetInt("Vehicle4", 1);
             buyBtn.SetActive(false);
             isLocked = true;
         }
-        if ((activeObjectIdx == 4) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle5Price))
+        if ((activeObjectIdx == 4) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle5Price) && (PlayerPrefs.GetInt("Vehicle5") == 0))
         {
             PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle5Price);
             PlayerPrefs.SetInt("Vehicle5", 1);
             isLocked = true;
         }
-        if ((activeObjectIdx == 5) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle6Price))
+        if ((activeObjectIdx == 5) && (PlayerPrefs.GetInt("TotalEarning") >= Vehicle6Price) && (PlayerPrefs.GetInt("Vehicle6") == 0))
         {
             PlayerPrefs.SetInt("TotalEarning", PlayerPrefs.GetInt("TotalEarning") - Vehicle6Price);
             PlayerPrefs.SetInt("Vehicle6", 1);

@@ -202,14 +202,16 @@ public class JobTests : IDisposable
     [Fact]
     public void BuyingTakesThePriceOrShowsInsufficientCash()
     {
-        PlayerPrefs.SetInt("TotalEarning", 700);
+        PlayerPrefs.SetInt("TotalEarning", 1200);
         Vehicles();
         Play("click vehicleselection1.RightFun\nwait 0.02\nclick vehicleselection1.NextBtnFun");
-        Assert.Equal(200, Pref("TotalEarning"));
+        Assert.Equal(700, Pref("TotalEarning"));
         Assert.Equal(1, Pref("Vehicle2"));
+        Play("wait 0.02\nclick vehicleselection1.UnlockYesFun");
+        Assert.Equal(700, Pref("TotalEarning"));
         Play("click vehicleselection1.RightFun\nwait 0.02\nclick vehicleselection1.UnlockYesFun");
         Assert.True(Shown("InsufficientCash"));
-        Assert.Equal(200, Pref("TotalEarning"));
+        Assert.Equal(700, Pref("TotalEarning"));
         Assert.Equal(0, Pref("Vehicle3"));
         Play("click vehicleselection1.CashOKBtnFun");
         Assert.False(Shown("InsufficientCash"));
@@ -381,19 +383,21 @@ public class JobTests : IDisposable
         Assert.False(Shown("PauseMenu"));
 
         var first = HudCameraScript.instance;
-        Play("click HudCameraScript.PauseButton\nclick HudCameraScript.restart\nwait 5.9");
+        Play("wait 35\nclick HudCameraScript.PauseButton\nclick HudCameraScript.restart\nwait 5.9");
+        Assert.Equal("Gameplay", Scene);
         Assert.Same(first, HudCameraScript.instance);
         Play("wait 0.2");
         Assert.NotSame(first, HudCameraScript.instance);
         Assert.Equal("Gameplay", Scene);
         Assert.Contains("Unity Ads: video shown", Out);
-        Play("click HudCameraScript.Menu\nwait 6.1");
+        Play("wait 35\nclick HudCameraScript.Menu\nwait 6.1");
         Assert.Equal("Mainmenu", Scene);
     }
 
     [Fact]
     public void SkipLevelFreezesAndSkipsOnYes()
     {
+        PlayerPrefs.SetInt("Earning", 200);
         Level(1);
         Play("click HudCameraScript.skipLevelButtonClick");
         Assert.Equal(0, Time.timeScale);
@@ -402,6 +406,8 @@ public class JobTests : IDisposable
         Play("click HudCameraScript.skipLevelButtonClick\nclick HudCameraScript.skipLevelyesButton\nwait 0.02");
         Assert.Equal("Game Over", Scene);
         Assert.Equal("LevelSkipped", PlayerPrefs.GetString("GameOver"));
+        Assert.Equal(0, Pref("Earning"));
+        Assert.Equal((int)HudCameraScript.instance.mytime, Pref("Time"));
     }
 
     [Fact]
@@ -426,7 +432,7 @@ public class JobTests : IDisposable
         Assert.Equal(80, camera.fieldOfView, 3);
         var speed = body.velocity.x;
         Play("wait 0.02");
-        Assert.Equal(speed + 100, body.velocity.x, 1);
+        Assert.Equal(speed + 100 * 0.02f, body.velocity.x, 3);
         Play("leave Zone Player");
         Assert.Equal(60, camera.fieldOfView);
         Assert.True(Object.FindObjectOfType<TriggerExit>().check);
