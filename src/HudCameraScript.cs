@@ -93,8 +93,7 @@ public class HudCameraScript : MonoBehaviour {
 
 
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Level and Vehicle are 1-based, so each is reduced by one to index the arrays.
         levels[levelpref - 1].EndPoint.transform.parent.gameObject.SetActive(true);

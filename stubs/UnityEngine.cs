@@ -285,6 +285,11 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum KeyCode { Escape }
 
     public static class Input

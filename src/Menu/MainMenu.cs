@@ -25,7 +25,7 @@ public class MainMenu : MonoBehaviour {
 
 		maincamera = Camera.main;
 
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 	}
 
