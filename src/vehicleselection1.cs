@@ -44,7 +44,7 @@ public class vehicleselection1 : MonoBehaviour
 
 
         // Update overwrites this text every frame in another format.
-        totalEarningTxt.text = " $ " + PlayerPrefs.GetInt("TotalEarning") + string.Empty;
+        totalEarningTxt.text = " $ " + PlayerPrefs.GetInt("TotalEarning");
         isLocked = false;
         // The first vehicle is marked owned on every load.
         PlayerPrefs.SetInt("Vehicle1", 1);
@@ -114,7 +114,7 @@ public class vehicleselection1 : MonoBehaviour
      setGameObjectActive(vehicleList, activeObjectIdx);
      // The displayed price comes from vehicleprice. Buying uses Vehicle2Price..Vehicle6Price, so
      // the two must be kept equal by hand.
-     vehiclepricetxt.text = string.Empty + vehicleprice[activeObjectIdx] + "$"; 
+     vehiclepricetxt.text = vehicleprice[activeObjectIdx] + "$"; 
      }
 	
 	public void RightFun()
@@ -128,7 +128,7 @@ public class vehicleselection1 : MonoBehaviour
         }
 		setAllGameObjectFalse(vehicleList);
         setGameObjectActive(vehicleList, activeObjectIdx);
-        vehiclepricetxt.text = string.Empty + vehicleprice[activeObjectIdx] + "$";
+        vehiclepricetxt.text = vehicleprice[activeObjectIdx] + "$";
       
     }
     
