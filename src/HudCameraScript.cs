@@ -109,17 +109,15 @@ public class HudCameraScript : MonoBehaviour {
             Spawnpoints.Add(loaderspawnobj.transform.GetChild(a).gameObject);
         }
 
-            int defaultLevel = PlayerPrefs.GetInt("Level");
-
             // The spawn point's first child carries the car's start position and rotation.
-            Loader.transform.position = Spawnpoints[defaultLevel - 1].transform.GetChild(0).position;
-            Loader.transform.rotation = Spawnpoints[defaultLevel - 1].transform.GetChild(0).rotation;
+            Loader.transform.position = Spawnpoints[levelpref - 1].transform.GetChild(0).position;
+            Loader.transform.rotation = Spawnpoints[levelpref - 1].transform.GetChild(0).rotation;
 
         
 
         timeRemaning.text = " " + (int)mytime + " Sec";
 
-            mytime = levels[defaultLevel - 1].levelTime;
+            mytime = levels[levelpref - 1].levelTime;
 
         cameraPosition = 1;
 
@@ -321,9 +319,7 @@ public class HudCameraScript : MonoBehaviour {
             {
 
                 // Sixty seconds or more shows as m:ss, e.g. 125 gives "2:05".
-                string minutes = string.Format("{0}:{1:00}", (int)mytime / 60, (int)mytime % 60);
-
-                timeRemaning.text = minutes;
+                timeRemaning.text = string.Format("{0}:{1:00}", (int)mytime / 60, (int)mytime % 60);
 
             }
 
