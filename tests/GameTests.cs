@@ -10,15 +10,15 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules they rest on. Each starts from "unit", as
-/// the game does, with the example's scenes.
+/// One test for each part of the game, then the rules the parts rest on. Each starts from "unit",
+/// as the game does, with the example's scenes.
 /// </summary>
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly TextWriter console = Console.Out;
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Host.Reset();
         Advertisement.result = ShowResult.Finished;
@@ -75,7 +75,7 @@ public class JobTests : IDisposable
     public void UnitKeepsTheScreenAwakeLoadsTheMenuAndKeepsTheAds()
     {
         Play("wait 3.4");
-        Assert.Equal(-1, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Assert.Equal("unit", Scene);
         Play("wait 0.2");
         Assert.Equal("Mainmenu", Scene);
